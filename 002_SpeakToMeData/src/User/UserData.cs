@@ -38,8 +38,7 @@ namespace SpeakToMe.Data.User
                                  .ToList()
                                  .ForEach(a =>
                                  {
-                                     // UserId is left unset on conversations built here.
-                                     var theConversation = new Core.Models.Conversation() { Active = a.Active, Address = a.Address, ConversationHistory = new List<Core.Models.ConversationHistory>(), ID = a.ID, Initiated = a.Initiated, Mode = a.Mode };
+                                     var theConversation = new Core.Models.Conversation() { Active = a.Active, Address = a.Address, ConversationHistory = new List<Core.Models.ConversationHistory>(), ID = a.ID, Initiated = a.Initiated, Mode = a.Mode, UserId = id };
                                      
                                      theUser.ActiveConversations.Add(theConversation);
 
@@ -75,8 +74,8 @@ namespace SpeakToMe.Data.User
         }
         
         /// <summary>
-        /// The conversation is saved without any link to userId, so a later GetConversation
-        /// filtering on User.ID will not find it.
+        /// The conversation is saved linked to the user that userId names, so a later
+        /// GetConversation filtering on User.ID finds it.
         /// </summary>
         public Core.Models.Conversation CreateConversation(int userId, ConversationType type, string address)
         {
@@ -94,16 +93,16 @@ namespace SpeakToMe.Data.User
                 {
                     Conversations = { conv }
                 };
+            conv.User = ctx.Users.Find(userId);
 
-            // SaveChanges fills conv.ID; the returned model has no UserId and no
-            // ConversationHistory list.
+            // SaveChanges fills conv.ID; the new conversation has no messages yet.
             ctx.SaveChanges();
             
-            return new Core.Models.Conversation() { Active= conv.Active, Address = conv.Address, ID = conv.ID, Initiated = conv.Initiated, Mode = conv.Mode};
+            return new Core.Models.Conversation() { Active= conv.Active, Address = conv.Address, ID = conv.ID, Initiated = conv.Initiated, Mode = conv.Mode, UserId = userId, ConversationHistory = new List<Core.Models.ConversationHistory>() };
         }
         /// <summary>
-        /// The message is saved without a link to conversationId, so GetConversationHistory
-        /// filtering on Conversation.ID will not return it.
+        /// The message is saved linked to the conversation that conversationId names, so
+        /// GetConversationHistory filtering on Conversation.ID returns it.
         /// </summary>
         public Core.Models.ConversationHistory AddConversationHistory(int conversationId, string text, string tagString, string tagType, bool userInitiated)
         {
@@ -117,7 +116,8 @@ namespace SpeakToMe.Data.User
                                 MessageDateTime = DateTime.Now, 
                                 Tag = tagString, 
                                 TagType = tagType, 
-                                UserInitiated = userInitiated
+                                UserInitiated = userInitiated,
+                                Conversation = ctx.Conversations.Find(conversationId)
                             };
             //add it to the data context and save it.
             ctx.ConversationHistories.Add(history);
@@ -160,7 +160,7 @@ namespace SpeakToMe.Data.User
                 else
                 {
                     //convert the data row into a core model
-                    var foundConversation = new Core.Models.Conversation() { Active = true, Address = address, ID = found.ID, Initiated = DateTime.Now, Mode = type, UserId = userId, ConversationHistory = new List<Core.Models.ConversationHistory>() };
+                    var foundConversation = new Core.Models.Conversation() { Active = found.Active, Address = address, ID = found.ID, Initiated = found.Initiated, Mode = type, UserId = userId, ConversationHistory = new List<Core.Models.ConversationHistory>() };
                     
                     foundConversation.ConversationHistory = new List<Core.Models.ConversationHistory>();
 

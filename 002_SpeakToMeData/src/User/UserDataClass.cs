@@ -1,5 +1,5 @@
 using System;
-using SpeakToMe.Core.Classes;
+using System.Collections.Generic;
 using SpeakToMe.Core.Enums;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -20,9 +20,7 @@ namespace SpeakToMe.Data.User
         public ConversationType Mode { get; set; }
         public string Address { get; set; }
 
-        [ForeignKey("ConversationHistoryDataClass")]
-        public int ConversationHistoryDataClassID { get; set; }
-        public DbSet<ConversationHistoryDataClass> ConversationHistory { get; set; }
+        public virtual ICollection<ConversationHistoryDataClass> ConversationHistory { get; set; }
 
         /// <summary>
         /// Links a conversation back to its owning user.
@@ -56,8 +54,6 @@ namespace SpeakToMe.Data.User
         public string UserName { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
-        [ForeignKey("ConversationDataClass")]
-        public int ConversationDataClassID { get; set; }
-        public DbSet<ConversationDataClass> ActiveConversations { get; set; }
+        public virtual ICollection<ConversationDataClass> ActiveConversations { get; set; }
     }
 }

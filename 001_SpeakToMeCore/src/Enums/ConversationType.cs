@@ -1,0 +1,7 @@
+namespace SpeakToMe.Core.Enums
+{
+    public enum ConversationType
+    {
+        Voice
+    }
+}

@@ -1,0 +1,8 @@
+namespace SpeakToMe.Core.Interfaces
+{
+    public interface IPresence
+    {
+        bool IsConnected { get; }
+        void Initialize();
+    }
+}

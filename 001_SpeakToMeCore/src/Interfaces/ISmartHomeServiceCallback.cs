@@ -1,0 +1,7 @@
+namespace SpeakToMe.Core.Interfaces
+{
+    public interface ISmartHomeServiceCallback
+    {
+        void ReturnResult(string result);
+    }
+}
