@@ -16,9 +16,8 @@ namespace SpeakToMe.Data.User
     public class UserData : IUserData
     {
         /// <summary>
-        /// Throws when no user has this id, because the null result of FirstOrDefault is read
-        /// straight away. Every conversation of the user is loaded into ActiveConversations,
-        /// inactive ones too.
+        /// Returns null when no user has this id. Every conversation of the user is loaded into
+        /// ActiveConversations, inactive ones too.
         /// </summary>
         public Core.Models.User GetUserById(int id)
         {
@@ -28,6 +27,10 @@ namespace SpeakToMe.Data.User
             {
                 //linq query requires us to put this in a variable, dont try to inline it.
                 var foundUser = ctx.Users.Where(u => u.ID == id).FirstOrDefault();
+                if (foundUser == null)
+                {
+                    return null;
+                }
                 
                 //save the users information into core models.
                 var theUser = new Core.Models.User() { FirstName = foundUser.FirstName, LastName = foundUser.LastName, ID = foundUser.ID, UserName = foundUser.UserName, ActiveConversations = new List<Core.Models.Conversation>() };
@@ -52,7 +55,7 @@ namespace SpeakToMe.Data.User
         }
 
         /// <summary>
-        /// The context is never disposed, and the new user id is only available after SaveChanges.
+        /// The new user id is only available after SaveChanges.
         /// </summary>
         public Core.Models.User CreateUser(string userName, string firstName, string lastName)
         {
@@ -60,14 +63,15 @@ namespace SpeakToMe.Data.User
             var user = new UserDataClass() { FirstName = firstName, LastName = lastName, UserName = userName };
             
             //create the context
-            var ctx = new SpeakToMeContext("SpeakToMeContext")
+            using (var ctx = new SpeakToMeContext("SpeakToMeContext")
                 {
                     //add this object to the user table
                     Users = { user }
-                };
-
-            //save it.
-            ctx.SaveChanges();
+                })
+            {
+                //save it.
+                ctx.SaveChanges();
+            }
 
             //copy the data into core version
             return new Core.Models.User() { FirstName = user.FirstName, ID = user.ID, LastName = user.LastName, UserName = user.UserName };
@@ -89,14 +93,16 @@ namespace SpeakToMe.Data.User
             };
 
             //need to save the data 
-            var ctx = new SpeakToMeContext("SpeakToMeContext")
+            using (var ctx = new SpeakToMeContext("SpeakToMeContext")
                 {
                     Conversations = { conv }
-                };
-            conv.User = ctx.Users.Find(userId);
+                })
+            {
+                conv.User = ctx.Users.Find(userId);
 
-            // SaveChanges fills conv.ID; the new conversation has no messages yet.
-            ctx.SaveChanges();
+                // SaveChanges fills conv.ID; the new conversation has no messages yet.
+                ctx.SaveChanges();
+            }
             
             return new Core.Models.Conversation() { Active= conv.Active, Address = conv.Address, ID = conv.ID, Initiated = conv.Initiated, Mode = conv.Mode, UserId = userId, ConversationHistory = new List<Core.Models.ConversationHistory>() };
         }
@@ -107,34 +113,36 @@ namespace SpeakToMe.Data.User
         public Core.Models.ConversationHistory AddConversationHistory(int conversationId, string text, string tagString, string tagType, bool userInitiated)
         {
             //get the conversation data into a context
-            var ctx = new SpeakToMeContext("SpeakToMeContext");
+            using (var ctx = new SpeakToMeContext("SpeakToMeContext"))
+            {
                        
-            //build the history object
-            var history = new ConversationHistoryDataClass()
-                            {
-                                Message = text, 
-                                MessageDateTime = DateTime.Now, 
-                                Tag = tagString, 
-                                TagType = tagType, 
-                                UserInitiated = userInitiated,
-                                Conversation = ctx.Conversations.Find(conversationId)
-                            };
-            //add it to the data context and save it.
-            ctx.ConversationHistories.Add(history);
-            // The database assigns history.ID during this save, and the returned copy reads it
-            // afterwards.
-            ctx.SaveChanges();
+                //build the history object
+                var history = new ConversationHistoryDataClass()
+                                {
+                                    Message = text, 
+                                    MessageDateTime = DateTime.Now, 
+                                    Tag = tagString, 
+                                    TagType = tagType, 
+                                    UserInitiated = userInitiated,
+                                    Conversation = ctx.Conversations.Find(conversationId)
+                                };
+                //add it to the data context and save it.
+                ctx.ConversationHistories.Add(history);
+                // The database assigns history.ID during this save, and the returned copy reads it
+                // afterwards.
+                ctx.SaveChanges();
 
-            //return the core version of the history
-            return new Core.Models.ConversationHistory()
-                {
-                    ID = history.ID, 
-                    Message = history.Message,
-                    MessageDateTime = history.MessageDateTime,
-                    Tag = history.Tag,
-                    TagType = history.TagType,
-                    UserInitiated = history.UserInitiated
-                };
+                //return the core version of the history
+                return new Core.Models.ConversationHistory()
+                    {
+                        ID = history.ID, 
+                        Message = history.Message,
+                        MessageDateTime = history.MessageDateTime,
+                        Tag = history.Tag,
+                        TagType = history.TagType,
+                        UserInitiated = history.UserInitiated
+                    };
+            }
             
         }
         #region IUserData Members
