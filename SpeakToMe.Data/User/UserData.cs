@@ -169,8 +169,6 @@ namespace SpeakToMe.Data.User
                 {
                     //convert the data row into a core model
                     var foundConversation = new Core.Models.Conversation() { Active = found.Active, Address = address, ID = found.ID, Initiated = found.Initiated, Mode = type, UserId = userId, ConversationHistory = new List<Core.Models.ConversationHistory>() };
-                    
-                    foundConversation.ConversationHistory = new List<Core.Models.ConversationHistory>();
 
                     // Reads the messages through the navigation property while the context is
                     // open; once it is disposed they could no longer be loaded.
